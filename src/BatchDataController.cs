@@ -2,11 +2,31 @@ using Syncfusion.XlsIO;
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Linq;
 using System.Web;
 using System.Web.Mvc;
 
 namespace ExcelImport.Controllers
 {
+    public class BatchDataController : Controller
+    {
+        public ActionResult Import(HttpPostedFileBase file)
+        {
+            using (ExcelEngine excelEngine = new ExcelEngine())
+            {
+                var worksheet = excelEngine.Excel.Workbooks.Open(file.InputStream).Worksheets[0];
+                Session["Orders"] = worksheet.ExportData<Orders>(1, 1, worksheet.UsedRange.LastRow, worksheet.UsedRange.LastColumn);
+            }
+            return new EmptyResult();
+        }
+
+        public ActionResult DataSource(int skip, int take)
+        {
+            List<Orders> orders = Session["Orders"] as List<Orders> ?? new List<Orders>();
+            return Json(new BatchDataResult { result = orders.Skip(skip).Take(take), count = orders.Count });
+        }
+    }
+
     public class Orders
     {
 

@@ -1,5 +1,5 @@
-// Stand-in for Syncfusion.XlsIO, which no registry serves here: the calls of BatchDataController,
-// handed on to MiniExcel, which reads the first sheet and matches its header to the properties.
+// Stand-in for Syncfusion.XlsIO, which no registry serves here: BatchDataController's calls,
+// handed on to MiniExcel.
 using MiniExcelLibs;
 using System;
 using System.Collections.Generic;
@@ -12,12 +12,12 @@ namespace Syncfusion.XlsIO
     {
         private Stream stream;
 
-        public ExcelEngine Excel => this;
-        public ExcelEngine Workbooks => this;
-        public ExcelEngine[] Worksheets => new[] { this };
-        public ExcelEngine UsedRange => this;
-        public int LastRow => stream.Query().Count();
-        public int LastColumn => stream.GetColumns().Count;
+        public ExcelEngine Excel { get { return this; } }
+        public ExcelEngine Workbooks { get { return this; } }
+        public ExcelEngine[] Worksheets { get { return new[] { this }; } }
+        public ExcelEngine UsedRange { get { return this; } }
+        public int LastRow { get { return this.stream.Query().Count(); } }
+        public int LastColumn { get { return this.stream.GetColumns().Count; } }
 
         public ExcelEngine Open(Stream stream)
         {
@@ -27,8 +27,7 @@ namespace Syncfusion.XlsIO
 
         public List<T> ExportData<T>(int firstRow, int firstColumn, int lastRow, int lastColumn) where T : class, new()
         {
-            string firstCell = (char)('A' + firstColumn - 1) + firstRow.ToString();
-            return stream.Query<T>(startCell: firstCell).Take(lastRow - firstRow).ToList();
+            return this.stream.Query<T>(startCell: (char)('A' + firstColumn - 1) + firstRow.ToString()).Take(lastRow - firstRow).ToList();
         }
 
         public void Dispose() { }
